@@ -1,0 +1,15 @@
+using System.Windows;
+
+namespace RalreLio
+{
+    /// <summary>
+    /// MainView
+    /// </summary>
+    public partial class MainView : Window
+    {
+        public MainView()
+        {
+            InitializeComponent();
+        }
+    }
+}
