@@ -99,7 +99,6 @@ namespace RalreLio.Pages
                     // Only the first dropped path is used, and it can be a file as well as a
                     // folder.
                     string fileName = filenames[0];
-                    string filePath = Path.GetFileName(fileName);
 
                     (sender as TextBox).Text = fileName;
                 }
