@@ -64,9 +64,8 @@ namespace RalreLio.Pages
                 Title = "フォルダを選択して下さい。",
                 InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments)
             };
-            bool? areResultsOk = openFolderDialog.ShowDialog();
             // A cancelled dialog returns false and leaves the current text unchanged.
-            if (areResultsOk == true) textBox.Text = openFolderDialog.FolderName;
+            if (openFolderDialog.ShowDialog() == true) textBox.Text = openFolderDialog.FolderName;
         }
 
         private void OpenFolderButton_Click(object sender, RoutedEventArgs e)
